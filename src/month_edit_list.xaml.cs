@@ -1,0 +1,251 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+using System.Windows.Navigation;
+
+namespace FinanzApp
+{
+    public partial class month_edit_list : Page
+    {
+        public month_edit_list() // constructor method for edit window
+        {
+            InitializeComponent();
+            if (Vars.darkmode == true)
+            {
+                this.sort_cb.Background = new SolidColorBrush(Color.FromRgb(49, 49, 49));
+            }
+            else
+            {
+                this.sort_cb.Background = new SolidColorBrush(Color.FromRgb(246, 246, 246));
+            }
+            DataHandler.load_create_edit_list(this.TBl_T.Text + ".entry");
+            CalcGes();
+            ListSource_Update();
+        }
+        private void CalcWin() // calculator for the result of month wich is drawn on month list
+        {
+            float helpX = 0;
+            for (int i = 0; i < Vars.month_edit_list.Count; i++)
+            {
+                helpX = helpX + Vars.month_edit_list[i].MoneyIn;
+                helpX = helpX - Vars.month_edit_list[i].MoneyOut;
+            }
+            Vars.month_list[Vars.currentindex].result = helpX.ToString() + "€";
+        }
+        private void CalcGes() // calculator for overall results
+        {
+            float helpX = 0;
+            float helpY = 0;
+            for (int i = 0; i < Vars.month_edit_list.Count; i++)
+            {
+                helpX = helpX + Vars.month_edit_list[i].MoneyIn;
+                helpY = helpY + Vars.month_edit_list[i].MoneyOut;
+            }
+            this.LBL_ges_in.Content = helpX.ToString() + "€";
+            this.LBL_ges_out.Content = helpY.ToString() + "€";
+        }
+        private void back_btn_Click(object sender, RoutedEventArgs e)
+        {
+            DataHandler.save_edit_list(this.TBl_T.Text + ".entry");
+            CalcWin();
+            NavigationService s1 = NavigationService.GetNavigationService(this);
+            s1.Navigate(new Uri("Month_List.xaml", System.UriKind.RelativeOrAbsolute));
+        }
+        private void add_btn_Click(object sender, RoutedEventArgs e)
+        {
+            add_edit_list_win al1 = new add_edit_list_win("Zur Liste hinzufügen");
+            al1.Closed += ael_win_close;
+            al1.ShowDialog();
+        }
+        private void ListSource_Update()
+        {
+            LV_edit.ItemsSource = null;
+            LV_edit.ItemsSource = Vars.month_edit_list;
+        }
+        private void ael_win_close(object sender, EventArgs e)
+        {
+            DataHandler.save_edit_list(this.TBl_T.Text + ".entry");
+            CalcWin();
+            CalcGes();
+            ListSource_Update();
+        }
+        private void delete_mi_Click(object sender, RoutedEventArgs e)
+        {
+            if (Vars.month_edit_list[this.LV_edit.SelectedIndex].Category == "Förderungen" || Vars.month_edit_list[this.LV_edit.SelectedIndex].Category == "weitere Einnahmen")
+            {
+                Console.WriteLine("trifft zu!");
+            }
+            else if (Vars.month_edit_list[this.LV_edit.SelectedIndex].Category == "Finanzierungen")
+            {
+                for (int j = 0; j < Vars.current_debts_list.Count; j++)
+                {
+                    if (Vars.month_edit_list[this.LV_edit.SelectedIndex].linkedwith == Vars.current_debts_list[j].description)
+                    {
+                        Vars.current_debts_list[j].payed -= Vars.month_edit_list[this.LV_edit.SelectedIndex].MoneyOut;
+                        Vars.current_debts_list[j].to_pay += Vars.month_edit_list[this.LV_edit.SelectedIndex].MoneyOut;
+                    }
+                }
+            }
+            Vars.month_edit_list.Remove(Vars.month_edit_list[this.LV_edit.SelectedIndex]);
+            CalcWin();
+            CalcGes();
+            int help = Vars.month_edit_list.Count;
+            for (int i = 0; i < Vars.month_edit_list.Count; i++)
+            {
+                Vars.month_edit_list[i].Number = help;
+                help--;
+            }
+            ListSource_Update();
+        }
+        private void edit_mi_Click(object sender, RoutedEventArgs e)
+        {
+            add_edit_list_win al1 = new add_edit_list_win(true, this.LV_edit.SelectedIndex, "Element bearbeiten", Vars.month_edit_list[this.LV_edit.SelectedIndex].Date,
+                Vars.month_edit_list[this.LV_edit.SelectedIndex].Number, Vars.month_edit_list[this.LV_edit.SelectedIndex].Text, Vars.month_edit_list[this.LV_edit.SelectedIndex].Category,
+                Vars.month_edit_list[this.LV_edit.SelectedIndex].MoneyIn, Vars.month_edit_list[this.LV_edit.SelectedIndex].MoneyOut, Vars.month_edit_list[this.LV_edit.SelectedIndex].linkedwith);
+            al1.Closed += ael_win_close;
+            al1.ShowDialog();
+        }
+        private void navleft_btn_Click(object sender, RoutedEventArgs e)
+        {
+            DataHandler.save_edit_list(this.TBl_T.Text + ".entry");
+            CalcWin();
+            this.sort_cb.SelectedIndex = 0;
+            Vars.month_edit_list.Clear();
+            if (Vars.currentindex == 0)
+            {
+                Vars.currentindex = Vars.month_list.Count - 1;
+            }
+            else
+            {
+                Vars.currentindex--;
+            }
+            this.TBl_T.Text = Vars.month_list[Vars.currentindex].month;
+            DataHandler.load_create_edit_list(this.TBl_T.Text + ".entry");
+            CalcGes();
+            ListSource_Update();
+        }
+        private void navright_btn_Click(object sender, RoutedEventArgs e)
+        {
+            DataHandler.save_edit_list(this.TBl_T.Text + ".entry");
+            CalcWin();
+            this.sort_cb.SelectedIndex = 0;
+            Vars.month_edit_list.Clear();
+            if (Vars.currentindex == Vars.month_list.Count - 1)
+            {
+                Vars.currentindex = 0;
+            }
+            else
+            {
+                Vars.currentindex++;
+            }
+            this.TBl_T.Text = Vars.month_list[Vars.currentindex].month;
+            DataHandler.load_create_edit_list(this.TBl_T.Text + ".entry");
+            CalcGes();
+            ListSource_Update();
+        }
+
+        private void sort_cb_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            Vars.month_edit_sort_list.Clear();
+            string temp = "";
+            switch (this.sort_cb.SelectedIndex)
+            {
+                case 1:
+                    temp = "Hobby & Freizeit";
+                    break;
+                case 2:
+                    temp = "Haushalt";
+                    break;
+                case 3:
+                    temp = "Versicherungen";
+                    break;
+                case 4:
+                    temp = "Verkehrsmittel";
+                    break;
+                case 5:
+                    temp = "Arbeit & Büro";
+                    break;
+                case 6:
+                    temp = "Finanzierungen";
+                    break;
+                case 7:
+                    temp = "Sonstiges";
+                    break;
+                case 8:
+                    temp = "Lohn & Gehalt";
+                    break;
+                case 9:
+                    temp = "Förderungen";
+                    break;
+                case 10:
+                    temp = "weitere Einnahmen";
+                    break;
+                default:
+                    break;
+            }
+            for (int i = 0; i < Vars.month_edit_list.Count; i++)
+            {
+                if (Vars.month_edit_list[i].Category == temp)
+                {
+                    Vars.month_edit_sort_list.Add(new month_edit_list_content
+                    {
+                        Date = Vars.month_edit_list[i].Date,
+                        Number = Vars.month_edit_list[i].Number,
+                        Text = Vars.month_edit_list[i].Text,
+                        Category = Vars.month_edit_list[i].Category,
+                        MoneyIn = Vars.month_edit_list[i].MoneyIn,
+                        MoneyOut = Vars.month_edit_list[i].MoneyOut
+                    });
+                }
+            }
+            if (this.sort_cb.SelectedIndex == 0)
+            {
+                ListSource_Update();
+            }
+            else if (this.sort_cb.SelectedIndex != 0)
+            {
+                LV_edit.ItemsSource = null;
+                LV_edit.ItemsSource = Vars.month_edit_sort_list;
+            }
+        }
+        private void LV_edit_SizeChanged(object sender, SizeChangedEventArgs e)
+        {
+            // implementierung für GridView Spalten, diese teilen sich anteilig die fenster breite
+
+            // Get the ListView and the GridView
+            var listView = sender as ListView;
+            var gView = listView.View as GridView;
+
+            // Subtract the scrollbar width, so no horizontal scrollbar appears
+            var workingWidth = listView.ActualWidth - System.Windows.SystemParameters.VerticalScrollBarWidth;
+            Console.WriteLine(listView.ActualWidth);
+            Console.WriteLine(System.Windows.SystemParameters.VerticalScrollBarWidth);
+            Console.WriteLine(workingWidth);
+            // Set all of the columns' width to fit on the page
+            // This is done in pixels
+            double col1 = 0.131;
+            double col2 = 0.060;
+            double col3 = 0.24;
+            double col4 = 0.18;
+            double col5 = 0.13;
+            double col6 = 0.13;
+            double col7 = 0.12;
+
+            try
+            {
+                gView.Columns[0].Width = workingWidth * col1;
+                gView.Columns[1].Width = workingWidth * col2;
+                gView.Columns[2].Width = workingWidth * col3;
+                gView.Columns[3].Width = workingWidth * col4;
+                gView.Columns[4].Width = workingWidth * col5;
+                gView.Columns[5].Width = workingWidth * col6;
+                gView.Columns[6].Width = workingWidth * col7;
+            }
+            catch (Exception f)
+            {
+                Console.WriteLine(f.Message);
+            }
+        }
+    }
+}
