@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using System.Windows.Media;
 
@@ -25,5 +26,15 @@ namespace FinanzApp
         public float Percentage { get; set; }
         public string Title { get; set; }
         public Brush ColorBrush { get; set; }
+    }
+    internal class debts_list_content // Class for credit entry
+    {
+        public DateTime date { get; set; } // date of the entry
+        public DateTime to_date { get; set; } // due date
+        public int free_days { get; set; }
+        public string description { get; set; }
+        public float to_pay { get; set; }
+        public float payed { get; set; }
+        public float total { get; set; }
     }
 }

@@ -11,6 +11,7 @@ namespace FinanzApp
         public month_edit_list() // constructor method for edit window
         {
             InitializeComponent();
+            this.TBl_T.Text = Vars.getMonth; // month chosen on Month_List
             if (Vars.darkmode == true)
             {
                 this.sort_cb.Background = new SolidColorBrush(Color.FromRgb(49, 49, 49));
