@@ -531,6 +531,20 @@ namespace FinanzApp
             }
         }
 
+        public static void AutoBackUp() // at each start: counts down bu_time and creates a backup when it reaches 0
+        {
+            if (Vars.bu_frequency != -1)
+            {
+                Vars.bu_time--;
+                if (Vars.bu_time == 0)
+                {
+                    CreateBackUp();
+                    Vars.bu_time = Vars.bu_frequency;
+                }
+                save();
+            }
+        }
+
         public static void Import(string importPath, bool old)
         {
             if (File.Exists(System.IO.Path.Combine(importPath, "Appdata.lss")))

@@ -1,3 +1,4 @@
+using PdfSharp.Fonts;
 using System;
 using System.Windows;
 using System.Windows.Media;
@@ -24,6 +25,21 @@ namespace FinanzApp
                 setup_win Dialog = new setup_win();
                 Dialog.ShowDialog();
             }
+
+            //Neuigkeiten einmal nach dem Update zeigen
+            if (Vars.ud_one_one == false)
+            {
+                cl_win changelog = new cl_win();
+                changelog.ShowDialog();
+                Vars.ud_one_one = true;
+                DataHandler.save();
+            }
+
+            //Automatisches BackUp nach der Häufigkeit aus den Einstellungen
+            DataHandler.AutoBackUp();
+
+            //Schriften für den PDF Export
+            GlobalFontSettings.FontResolver = new PDFFontResolver();
 
             //Farben wie in den Einstellungen (CHB_dm_Click) setzen
             if (Vars.darkmode == true)

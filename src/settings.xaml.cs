@@ -32,7 +32,8 @@ namespace FinanzApp
 
             //Inizialisiert die Checkboxen auf dem Stand der Variablen
             if (Vars.darkmode) { CHB_dm.IsChecked = true; } else { CHB_dm.IsChecked = false;}
-            if (Vars.openPDFPath) { CHB_pdf_op.IsChecked = true; } else { CHB_pdf_op.IsChecked = false;}
+            // The PDF box is the inverse of openPDFPath, as CHB_pdf_op_Click stores it.
+            if (Vars.openPDFPath) { CHB_pdf_op.IsChecked = false; } else { CHB_pdf_op.IsChecked = true;}
             // Setting IsChecked from code does not raise Click, so none of the Click handlers run
             // here: nothing is saved and no dark-mode recoloring happens, and the check boxes only
             // mirror Vars.

@@ -45,6 +45,15 @@ namespace FinanzApp
             {
                 CB_month_select.Items.Add(Vars.month_list[i].month);
             }
+            // month results first, the general view sums them into the account balance
+            foreach (month_list_content item in Vars.month_list)
+            {
+                Winnings_list.Add(new ColumnChart_Content
+                {
+                    Header = item.month,
+                    Value = Double.Parse(item.result.Remove(item.result.Length - 1, 1))
+                });
+            }
             CB_month_select.SelectedIndex = 0;
             if (Vars.beta_features_activated)
             {
@@ -55,14 +64,6 @@ namespace FinanzApp
                 chart_btn.Visibility = Visibility.Collapsed;
             }
 
-            foreach (month_list_content item in Vars.month_list)
-            {
-                Winnings_list.Add(new ColumnChart_Content
-                {
-                    Header = item.month,
-                    Value = Double.Parse(item.result.Remove(item.result.Length - 1, 1))
-                });
-            }
             Paint_ColumnChart();
         }
 
@@ -123,6 +124,7 @@ namespace FinanzApp
                 date = date.Remove(date.Length - 9, 9);
                 TB_setup_date.Text = date;
                 TB_setup_money.Text = Vars.acc_balance_start.ToString() + "€";
+                Vars.acc_balance = Vars.acc_balance_start + Winnings_list.Sum(item => item.Value);
                 TB_win.Text = (Vars.acc_balance - Vars.acc_balance_start).ToString() + "€";
                 SP_gen.Visibility = Visibility.Visible;
                 SP_month.Visibility = Visibility.Collapsed;

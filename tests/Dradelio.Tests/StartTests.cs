@@ -96,5 +96,29 @@ namespace Dradelio.Tests
             debts_list_content finished = Assert.Single(Vars.finished_debts);
             Assert.Equal(("Rad", 0f, 80f, 80f, 31), (finished.description, finished.to_pay, finished.payed, finished.total, finished.free_days));
         }
+
+        [Fact]
+        public void AutoBackUp_counts_starts_down_and_backs_up_at_zero()
+        {
+            Vars.backup_path = "bu_folder";
+            Vars.bu_frequency = -1;
+            Vars.bu_time = -1;
+            DataHandler.AutoBackUp();
+            Assert.Equal(-1, Vars.bu_time);
+            Assert.False(Directory.Exists("bu_folder"));
+
+            Vars.bu_frequency = 5;
+            Vars.bu_time = 2;
+            DataHandler.AutoBackUp();
+            Assert.Equal(1, Vars.bu_time);
+            Assert.False(Directory.Exists("bu_folder"));
+
+            DataHandler.AutoBackUp();
+            Assert.Equal(5, Vars.bu_time);
+            Assert.Single(Directory.GetDirectories("bu_folder", "Appdata", SearchOption.AllDirectories));
+            Vars.bu_time = 0;
+            DataHandler.load_vars();
+            Assert.Equal(5, Vars.bu_time);
+        }
     }
 }
