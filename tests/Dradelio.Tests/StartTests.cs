@@ -120,5 +120,22 @@ namespace Dradelio.Tests
             DataHandler.load_vars();
             Assert.Equal(5, Vars.bu_time);
         }
+
+        [Fact]
+        public void Load_vars_keeps_what_it_read_before_a_bad_line()
+        {
+            Vars.darkmode = false;
+            Vars.acc_balance_start = 0;
+            Vars.setup_win_open = true;
+            Vars.bu_frequency = -1;
+            File.WriteAllLines(@"CalvoRioApp\AppData\AppData.lss", new[] { "True", 99.5.ToString(), "kein bool", "False" });
+
+            DataHandler.load_vars();
+
+            Assert.True(Vars.darkmode);
+            Assert.Equal(99.5, Vars.acc_balance_start);
+            Assert.True(Vars.setup_win_open);
+            Assert.Equal(-1, Vars.bu_frequency);
+        }
     }
 }
