@@ -17,9 +17,10 @@ namespace FinanzApp
 
         public static void Repair_load(string file)
         {
+            repair_list.Clear();
             try
             {
-                StreamReader sr = new StreamReader(file);
+                using StreamReader sr = new StreamReader(file);
                 while(sr.EndOfStream == false) {
                     repair_list.Add(new month_edit_list_content
                     {
@@ -35,11 +36,13 @@ namespace FinanzApp
             }
             catch (Exception ex)
             {
+                repair_list.Clear(); // a file that does not load is left as it is
                 Console.WriteLine(ex.Message);
             }
         }
 
         public static void Repair_save(string file) {
+            if (repair_list.Count == 0) return;
             try
             {
                 StreamWriter sw = new StreamWriter(file);
@@ -290,7 +293,7 @@ namespace FinanzApp
 
             try
             {
-                StreamReader sr = new StreamReader(@"CalvoRioApp\AppData\AppData.lss");
+                using StreamReader sr = new StreamReader(@"CalvoRioApp\AppData\AppData.lss");
                 Vars.darkmode = bool.Parse(sr.ReadLine());
                 Console.WriteLine("Vars.darkmode geladen");
                 Vars.acc_balance_start = double.Parse(sr.ReadLine());
@@ -328,7 +331,7 @@ namespace FinanzApp
         {
             try
             {
-                StreamReader sr = new StreamReader(@"CalvoRioApp\AppData\months.lss");
+                using StreamReader sr = new StreamReader(@"CalvoRioApp\AppData\months.lss");
                 while (sr.EndOfStream == false){
                     Vars.month_list.Add(new month_list_content
                     {
@@ -346,7 +349,7 @@ namespace FinanzApp
 
             try
             {
-                StreamReader sr = new StreamReader(@"CalvoRioApp\AppData\Debts\debts.lss");
+                using StreamReader sr = new StreamReader(@"CalvoRioApp\AppData\Debts\debts.lss");
                 while (sr.EndOfStream == false)
                 {
                     Vars.current_debts_list.Add(new debts_list_content
@@ -369,7 +372,7 @@ namespace FinanzApp
 
             try
             {
-                StreamReader sr = new StreamReader(@"CalvoRioApp\AppData\Debts\payed_debts.lss");
+                using StreamReader sr = new StreamReader(@"CalvoRioApp\AppData\Debts\payed_debts.lss");
                 while (sr.EndOfStream == false)
                 {
                     Vars.finished_debts.Add(new debts_list_content
@@ -413,7 +416,7 @@ namespace FinanzApp
             try
             {
                 Vars.month_edit_list.Clear();
-                StreamReader sr = new StreamReader(@"CalvoRioApp\Appdata\Entries\" + file);
+                using StreamReader sr = new StreamReader(@"CalvoRioApp\Appdata\Entries\" + file);
                 int count = 0;
                 while (sr.EndOfStream == false)
                 {
@@ -504,7 +507,7 @@ namespace FinanzApp
         {
             try
             {
-                string date = DateTime.Now.ToShortDateString() + "_" + DateTime.Now.Hour.ToString() + "_" + DateTime.Now.Minute.ToString() + "_" + DateTime.Now.Second.ToString();
+                string date = DateTime.Now.ToString("dd.MM.yyyy") + "_" + DateTime.Now.Hour.ToString() + "_" + DateTime.Now.Minute.ToString() + "_" + DateTime.Now.Second.ToString();
 
                 string path_backup = Vars.backup_path;
 
@@ -631,7 +634,10 @@ namespace FinanzApp
                 string targetFilePath = System.IO.Path.Combine(destinationDir, file.Name);
                 try
                 {
-                    file.CopyTo(targetFilePath);
+                    if (file.Extension == ".entry" && File.Exists(targetFilePath))
+                        File.WriteAllText(targetFilePath, File.ReadAllText(file.FullName) + File.ReadAllText(targetFilePath));
+                    else
+                        file.CopyTo(targetFilePath);
                 }
                 catch (Exception ex)
                 {
@@ -658,7 +664,7 @@ namespace FinanzApp
 
         void PDFBasics(bool yearexport, string year_month)
         {
-            string path = System.IO.Path.Combine(Vars.pdf_path, "Export_" + year_month + "_" + DateTime.Now.ToShortDateString() + "_" + DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString() + ".pdf");
+            string path = System.IO.Path.Combine(Vars.pdf_path, "Export_" + year_month + "_" + DateTime.Now.ToString("dd.MM.yyyy") + "_" + DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString() + ".pdf");
             PdfDocumentRenderer pdfDocumentRenderer = new PdfDocumentRenderer();
             Document document = CreateDocument(yearexport, year_month);
             pdfDocumentRenderer.Document = document;
@@ -818,8 +824,8 @@ namespace FinanzApp
                     if(Vars.month_list[i].month.Contains(year_month))
                     {
                         load_create_edit_list(Vars.month_list[i].month + ".entry");
-                        double moneyin = 0;
-                        double moneyout = 0;
+                        float moneyin = 0;
+                        float moneyout = 0;
                         for (int j = 0; j < Vars.month_edit_list.Count; j++)
                         {
                             moneyin = moneyin + Vars.month_edit_list[j].MoneyIn;
@@ -906,8 +912,8 @@ namespace FinanzApp
             else
             {
                 load_create_edit_list(year_month + ".entry");
-                double moneyin = 0;
-                double moneyout = 0;
+                float moneyin = 0;
+                float moneyout = 0;
                 for (int i = 0; i < Vars.month_edit_list.Count; i++)
                 {
                     moneyin = moneyin + Vars.month_edit_list[i].MoneyIn;

@@ -31,13 +31,13 @@ namespace Dradelio.Tests
         [Fact]
         public void Month_export_has_a_row_per_entry_and_the_sums()
         {
-            SaveMonth("März 2023", ("Lohn", 2000.5f, 0), ("Miete", 0, 700.25f), ("Essen", 0, 50));
+            SaveMonth("März 2023", ("Lohn", 2000.5f, 0), ("Miete", 0, 700.25f), ("Essen", 0, 50.1f));
 
             List<string[]> rows = TableRows(new DataHandler().CreateDocument(false, "März 2023"));
 
             Assert.Equal(4, rows.Count);
             Assert.Equal(new[] { "01.01.2000", "Miete", 0f + "€", 700.25f + "€" }, rows[1]);
-            Assert.Equal(new[] { "Gesamt", "", 2000.5 + "€", 750.25 + "€" }, rows[3]);
+            Assert.Equal(new[] { "Gesamt", "", 2000.5 + "€", 750.35f + "€" }, rows[3]);
         }
 
         [Fact]
