@@ -178,7 +178,16 @@ namespace FinanzApp
 
                         try
                         {
-                            if (linked!="---")
+                            for (int i = 0; i < Vars.current_debts_list.Count; i++)
+                            {
+                                if (linked == "---" && Vars.month_edit_list[index].linkedwith == Vars.current_debts_list[i].description)
+                                {
+                                    Vars.current_debts_list[i].to_pay += m_out;
+                                    Vars.current_debts_list[i].payed -= m_out;
+                                }
+                            }
+
+                            if (linked!="---" && byeditnew == false)
                             {
                                 edit_debts();
                             }
@@ -231,8 +240,8 @@ namespace FinanzApp
                         free_days = (to_date.Subtract(DP_1.DisplayDate)).Days,
                         description = name,
                         payed = 0,
-                        to_pay = Int32.Parse(TB_in.Text),
-                        total = Int32.Parse(TB_in.Text)
+                        to_pay = float.Parse(TB_in.Text),
+                        total = float.Parse(TB_in.Text)
                     });
             }
             else
@@ -300,8 +309,8 @@ namespace FinanzApp
                         free_days = (to_date.Subtract(DP_1.DisplayDate)).Days,
                         description = name,
                         payed = 0,
-                        to_pay = Int32.Parse(TB_in.Text),
-                        total = Int32.Parse(TB_in.Text)
+                        to_pay = float.Parse(TB_in.Text),
+                        total = float.Parse(TB_in.Text)
                     });
 
             }
@@ -418,15 +427,7 @@ namespace FinanzApp
                 if(isnewdebt == false)
                 {
                     SP_link.Visibility = Visibility.Hidden;
-                    for (int i = 0; i < Vars.current_debts_list.Count; i++)
-                    {
-                        if (linked == Vars.current_debts_list[i].description)
-                        {
-                            Vars.current_debts_list[i].to_pay += m_out;
-                            Vars.current_debts_list[i].payed -= m_out;
-                        }
-                    }
-                    linked = "---";
+                    linked = "---"; // the credit gets the amount back when the edit is applied
                 }
             }
         }

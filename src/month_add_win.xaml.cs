@@ -198,7 +198,12 @@ namespace FinanzApp
             }
             else // wenn monat bearbeitet wird
             {
-                if ((this.CB_M.SelectedIndex >= 1 && this.TB_Year.Text != ""))
+                if (temp == true && Vars.month_list[this.index].month != this.CB_M.Text + " " + this.TB_Year.Text)
+                {
+                    MessageBox_Win m1 = new MessageBox_Win("Dieser Monat existiert bereits!", "Fehler beim bearbeiten vom Element");
+                    m1.ShowDialog();
+                }
+                else if ((this.CB_M.SelectedIndex >= 1 && this.TB_Year.Text != ""))
                 {
                     if (Vars.month_list[this.index].month != this.CB_M.Text + " " + this.TB_Year.Text)
                     {

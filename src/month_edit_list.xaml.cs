@@ -73,22 +73,23 @@ namespace FinanzApp
         }
         private void delete_mi_Click(object sender, RoutedEventArgs e)
         {
-            if (Vars.month_edit_list[this.LV_edit.SelectedIndex].Category == "Förderungen" || Vars.month_edit_list[this.LV_edit.SelectedIndex].Category == "weitere Einnahmen")
+            int index = Vars.month_edit_list.IndexOf((month_edit_list_content)this.LV_edit.SelectedItem); // the entry, also when a category is chosen
+            if (Vars.month_edit_list[index].Category == "Förderungen" || Vars.month_edit_list[index].Category == "weitere Einnahmen")
             {
                 Console.WriteLine("trifft zu!");
             }
-            else if (Vars.month_edit_list[this.LV_edit.SelectedIndex].Category == "Finanzierungen")
+            else if (Vars.month_edit_list[index].Category == "Finanzierungen")
             {
                 for (int j = 0; j < Vars.current_debts_list.Count; j++)
                 {
-                    if (Vars.month_edit_list[this.LV_edit.SelectedIndex].linkedwith == Vars.current_debts_list[j].description)
+                    if (Vars.month_edit_list[index].linkedwith == Vars.current_debts_list[j].description)
                     {
-                        Vars.current_debts_list[j].payed -= Vars.month_edit_list[this.LV_edit.SelectedIndex].MoneyOut;
-                        Vars.current_debts_list[j].to_pay += Vars.month_edit_list[this.LV_edit.SelectedIndex].MoneyOut;
+                        Vars.current_debts_list[j].payed -= Vars.month_edit_list[index].MoneyOut;
+                        Vars.current_debts_list[j].to_pay += Vars.month_edit_list[index].MoneyOut;
                     }
                 }
             }
-            Vars.month_edit_list.Remove(Vars.month_edit_list[this.LV_edit.SelectedIndex]);
+            Vars.month_edit_list.Remove(Vars.month_edit_list[index]);
             CalcWin();
             CalcGes();
             int help = Vars.month_edit_list.Count;
@@ -101,9 +102,10 @@ namespace FinanzApp
         }
         private void edit_mi_Click(object sender, RoutedEventArgs e)
         {
-            add_edit_list_win al1 = new add_edit_list_win(true, this.LV_edit.SelectedIndex, "Element bearbeiten", Vars.month_edit_list[this.LV_edit.SelectedIndex].Date,
-                Vars.month_edit_list[this.LV_edit.SelectedIndex].Number, Vars.month_edit_list[this.LV_edit.SelectedIndex].Text, Vars.month_edit_list[this.LV_edit.SelectedIndex].Category,
-                Vars.month_edit_list[this.LV_edit.SelectedIndex].MoneyIn, Vars.month_edit_list[this.LV_edit.SelectedIndex].MoneyOut, Vars.month_edit_list[this.LV_edit.SelectedIndex].linkedwith);
+            int index = Vars.month_edit_list.IndexOf((month_edit_list_content)this.LV_edit.SelectedItem); // the entry, also when a category is chosen
+            add_edit_list_win al1 = new add_edit_list_win(true, index, "Element bearbeiten", Vars.month_edit_list[index].Date,
+                Vars.month_edit_list[index].Number, Vars.month_edit_list[index].Text, Vars.month_edit_list[index].Category,
+                Vars.month_edit_list[index].MoneyIn, Vars.month_edit_list[index].MoneyOut, Vars.month_edit_list[index].linkedwith);
             al1.Closed += ael_win_close;
             al1.ShowDialog();
         }
@@ -189,15 +191,7 @@ namespace FinanzApp
             {
                 if (Vars.month_edit_list[i].Category == temp)
                 {
-                    Vars.month_edit_sort_list.Add(new month_edit_list_content
-                    {
-                        Date = Vars.month_edit_list[i].Date,
-                        Number = Vars.month_edit_list[i].Number,
-                        Text = Vars.month_edit_list[i].Text,
-                        Category = Vars.month_edit_list[i].Category,
-                        MoneyIn = Vars.month_edit_list[i].MoneyIn,
-                        MoneyOut = Vars.month_edit_list[i].MoneyOut
-                    });
+                    Vars.month_edit_sort_list.Add(Vars.month_edit_list[i]);
                 }
             }
             if (this.sort_cb.SelectedIndex == 0)

@@ -120,8 +120,7 @@ namespace FinanzApp
             if (CB_month_select.SelectedIndex == 0)
             {
                 general();
-                string date = Vars.setup_date.Date.ToString();
-                date = date.Remove(date.Length - 9, 9);
+                string date = Vars.setup_date.ToShortDateString();
                 TB_setup_date.Text = date;
                 TB_setup_money.Text = Vars.acc_balance_start.ToString() + "€";
                 Vars.acc_balance = Vars.acc_balance_start + Winnings_list.Sum(item => item.Value);
@@ -212,8 +211,8 @@ namespace FinanzApp
             }
             TB_ges_in.Text = ges_in.ToString() + "€";
             TB_ges_out.Text = ges_out.ToString() + "€";
-            TB_middle_in.Text = (ges_in / ges_elements_in).ToString() + "€";
-            TB_middle_out.Text = (ges_out / ges_elements_out).ToString() + "€";
+            TB_middle_in.Text = (ges_elements_in == 0 ? 0 : ges_in / ges_elements_in).ToString() + "€";
+            TB_middle_out.Text = (ges_elements_out == 0 ? 0 : ges_out / ges_elements_out).ToString() + "€";
 
             if (LohnGehalt != 0)
             {
@@ -384,8 +383,8 @@ namespace FinanzApp
             }
             TB_ges_in.Text = ges_in.ToString() + "€";
             TB_ges_out.Text = ges_out.ToString() + "€";
-            TB_middle_in.Text = (ges_in / ges_elements_in).ToString() + "€";
-            TB_middle_out.Text = (ges_out / ges_elements_out).ToString() + "€";
+            TB_middle_in.Text = (ges_elements_in == 0 ? 0 : ges_in / ges_elements_in).ToString() + "€";
+            TB_middle_out.Text = (ges_elements_out == 0 ? 0 : ges_out / ges_elements_out).ToString() + "€";
 
             if (LohnGehalt != 0)
             {
@@ -508,7 +507,7 @@ namespace FinanzApp
 
             double centerX = w / 2;
             double centerY = h / 2;
-            double radius = w / 2;
+            double radius = Math.Min(w, h) / 2;
             if (h > w)
                 h = w;
             else
@@ -616,7 +615,7 @@ namespace FinanzApp
             w -= Canvas_out.Margin.Right + Canvas_out.Margin.Left;
             double centerX = w / 2;
             double centerY = h / 2;
-            double radius = w / 2;
+            double radius = Math.Min(w, h) / 2;
             if (h > w)
                 h = w;
             else
