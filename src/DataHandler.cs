@@ -417,7 +417,6 @@ namespace FinanzApp
             {
                 Vars.month_edit_list.Clear();
                 using StreamReader sr = new StreamReader(@"CalvoRioApp\Appdata\Entries\" + file);
-                int count = 0;
                 while (sr.EndOfStream == false)
                 {
                     Vars.month_edit_list.Add(new month_edit_list_content
@@ -430,7 +429,6 @@ namespace FinanzApp
                         MoneyOut = float.Parse(sr.ReadLine()),
                         linkedwith = sr.ReadLine()
                     });
-                    count++;
                 }
                 sr.Close();
             }

@@ -7,7 +7,6 @@
  * control and then calls checkMode on the main window. Setup, deletion and PDF export open modal
  * windows, while import and backup go through DataHandler.
  */
-using FinanzApp;
 using Microsoft.Win32;
 using System;
 using System.Diagnostics;

@@ -3,7 +3,6 @@
  * that double.Parse accepts, and then the balance, a cleared setup_win_open flag and today's date
  * go into Vars and are saved.
  */
-using FinanzApp;
 using System;
 using System.Windows;
 using System.Windows.Controls;

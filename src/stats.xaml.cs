@@ -39,8 +39,7 @@ namespace FinanzApp
             InitializeComponent();
             this.window.Measure(new System.Windows.Size(double.PositiveInfinity, double.PositiveInfinity));
             this.window.Arrange(new Rect(0, 0, this.window.DesiredSize.Width, this.window.DesiredSize.Height));
-            double in_height = in_container.ActualHeight;
-            Console.WriteLine(in_height.ToString() + " debug");
+            Console.WriteLine(in_container.ActualHeight.ToString() + " debug");
             for (int i = 0; i < Vars.month_list.Count; i++)
             {
                 CB_month_select.Items.Add(Vars.month_list[i].month);
@@ -120,8 +119,7 @@ namespace FinanzApp
             if (CB_month_select.SelectedIndex == 0)
             {
                 general();
-                string date = Vars.setup_date.ToShortDateString();
-                TB_setup_date.Text = date;
+                TB_setup_date.Text = Vars.setup_date.ToShortDateString();
                 TB_setup_money.Text = Vars.acc_balance_start.ToString() + "€";
                 Vars.acc_balance = Vars.acc_balance_start + Winnings_list.Sum(item => item.Value);
                 TB_win.Text = (Vars.acc_balance - Vars.acc_balance_start).ToString() + "€";
@@ -530,7 +528,7 @@ namespace FinanzApp
                     double start_x = radius * Math.Cos(start_angle * Math.PI / 180) + centerX;
                     double start_y = radius * Math.Sin(start_angle * Math.PI / 180) + centerY;
 
-                    end_angle = (float)(item.Percentage * 360 / 100 + previous_angle);
+                    end_angle = item.Percentage * 360 / 100 + previous_angle;
                     double end_x = radius * Math.Cos(end_angle * Math.PI / 180) + centerX;
                     double end_y = radius * Math.Sin(end_angle * Math.PI / 180) + centerY;
 
@@ -637,7 +635,7 @@ namespace FinanzApp
                     double start_x = radius * Math.Cos(start_angle * Math.PI / 180) + centerX;
                     double start_y = radius * Math.Sin(start_angle * Math.PI / 180) + centerY;
 
-                    end_angle = (float)(item.Percentage * 360 / 100 + previous_angle);
+                    end_angle = item.Percentage * 360 / 100 + previous_angle;
                     double end_x = radius * Math.Cos(end_angle * Math.PI / 180) + centerX;
                     double end_y = radius * Math.Sin(end_angle * Math.PI / 180) + centerY;
 
@@ -830,7 +828,7 @@ namespace FinanzApp
                         {
                             Fill = Brushes.Gold,
                             Width = barwidth,
-                            Height = (double)item.Value / multiplyer,
+                            Height = item.Value / multiplyer,
 
                             ToolTip = item.Header + "\n" + item.Value.ToString() + "€",
                             RadiusX = 5,
@@ -847,7 +845,7 @@ namespace FinanzApp
                         {
                             Fill = Brushes.Gold,
                             Width = barwidth,
-                            Height = (double)item.Value*-1 / multiplyer,
+                            Height = item.Value*-1 / multiplyer,
 
                             ToolTip = item.Header + "\n" + item.Value.ToString() + "€",
                             RadiusX = 5,
@@ -856,7 +854,7 @@ namespace FinanzApp
                         };
                         maincanvas.Children.Add(bar);
                         Canvas.SetLeft(bar, x_pos);
-                        Canvas.SetTop(bar, zeroPoint.Y - bar.Height-(double)item.Value/multiplyer);
+                        Canvas.SetTop(bar, zeroPoint.Y - bar.Height-item.Value/multiplyer);
                     }
                     TextBlock textblock = new TextBlock
                     {
