@@ -12,17 +12,17 @@ namespace FinanzApp
         {
             InitializeComponent();
             this.Title = title;
-            string temp;
-            int helpX = DateTime.Now.Year;
+            string month_name;
+            int year_number = DateTime.Now.Year;
             try
             {
-                temp = Vars.month_list[0].month.Remove(Vars.month_list[0].month.Length - 5, 5);
+                month_name = Vars.month_list[0].month.Remove(Vars.month_list[0].month.Length - 5, 5);
             }
             catch (Exception)
             {
-                temp = "ka";
+                month_name = "ka";
             }
-            switch (temp) // compares to month strings to select last month
+            switch (month_name) // compares to month strings to select last month
             {
                 // month: Januar
                 case "Januar":
@@ -79,37 +79,37 @@ namespace FinanzApp
             }
             try
             {
-                helpX = int.Parse(Vars.month_list[0].month.Substring(Vars.month_list[0].month.Length - 4, 4));
+                year_number = int.Parse(Vars.month_list[0].month.Substring(Vars.month_list[0].month.Length - 4, 4));
             }
             catch (Exception) { }
-            if (temp == "Dezember")
+            if (month_name == "Dezember")
             {
-                helpX++;
-                this.TB_Year.Text = helpX.ToString();
+                year_number++;
+                this.TB_Year.Text = year_number.ToString();
             }
             else
-                this.TB_Year.Text = helpX.ToString();
+                this.TB_Year.Text = year_number.ToString();
         }
-        public month_add_win(string title, int index1, bool allowedit) // constructor for edit month
+        public month_add_win(string title, int index, bool allowedit) // constructor for edit month
         {
             InitializeComponent();
             this.Title = title;
-            this.index = index1;
+            this.index = index;
             this.isedit = allowedit;
-            string temp;
+            string month_name;
             string year = "";
             try
             {
-                temp = Vars.month_list[index].month.Remove(Vars.month_list[index].month.Length - 5, 5);
+                month_name = Vars.month_list[index].month.Remove(Vars.month_list[index].month.Length - 5, 5);
                 year = Vars.month_list[index].month.Substring(Vars.month_list[index].month.Length - 4, 4);
             }
             catch (Exception)
             {
-                temp = "ka";
+                month_name = "ka";
             }
             this.TB_img.Text = Vars.month_list[index].img_path;
             this.TB_Year.Text = year;
-            switch (temp) // compares to month strings to select month of the entry
+            switch (month_name) // compares to month strings to select month of the entry
             {
                 // month: Januar
                 case "Januar":
@@ -166,18 +166,18 @@ namespace FinanzApp
         }
         private void save_btn_Click(object sender, RoutedEventArgs e) // button that saves all the shit to list
         {
-            bool temp = false;
+            bool exists = false;
             for (int i = 0; i < Vars.month_list.Count; i++)
             {
                 if (Vars.month_list[i].month == this.CB_M.Text + " " + this.TB_Year.Text)
                 {
-                    temp = true;
+                    exists = true;
                     break;
                 }
             }
             if (this.isedit == false) // wenn neues element hinzugefügt wird
             {
-                if (temp == false)
+                if (exists == false)
                 {
                     if ((this.CB_M.SelectedIndex >= 1 && this.TB_Year.Text != ""))
                     {
@@ -198,7 +198,7 @@ namespace FinanzApp
             }
             else // wenn monat bearbeitet wird
             {
-                if (temp == true && Vars.month_list[this.index].month != this.CB_M.Text + " " + this.TB_Year.Text)
+                if (exists == true && Vars.month_list[this.index].month != this.CB_M.Text + " " + this.TB_Year.Text)
                 {
                     MessageBox_Win m1 = new MessageBox_Win("Dieser Monat existiert bereits!", "Fehler beim bearbeiten vom Element");
                     m1.ShowDialog();

@@ -26,25 +26,25 @@ namespace FinanzApp
         }
         private void CalcWin() // calculator for the result of month wich is drawn on month list
         {
-            float helpX = 0;
+            float result = 0;
             for (int i = 0; i < Vars.month_edit_list.Count; i++)
             {
-                helpX = helpX + Vars.month_edit_list[i].MoneyIn;
-                helpX = helpX - Vars.month_edit_list[i].MoneyOut;
+                result = result + Vars.month_edit_list[i].MoneyIn;
+                result = result - Vars.month_edit_list[i].MoneyOut;
             }
-            Vars.month_list[Vars.currentindex].result = helpX.ToString() + "€";
+            Vars.month_list[Vars.currentindex].result = result.ToString() + "€";
         }
         private void CalcGes() // calculator for overall results
         {
-            float helpX = 0;
-            float helpY = 0;
+            float sum_in = 0;
+            float sum_out = 0;
             for (int i = 0; i < Vars.month_edit_list.Count; i++)
             {
-                helpX = helpX + Vars.month_edit_list[i].MoneyIn;
-                helpY = helpY + Vars.month_edit_list[i].MoneyOut;
+                sum_in = sum_in + Vars.month_edit_list[i].MoneyIn;
+                sum_out = sum_out + Vars.month_edit_list[i].MoneyOut;
             }
-            this.LBL_ges_in.Content = helpX.ToString() + "€";
-            this.LBL_ges_out.Content = helpY.ToString() + "€";
+            this.LBL_ges_in.Content = sum_in.ToString() + "€";
+            this.LBL_ges_out.Content = sum_out.ToString() + "€";
         }
         private void back_btn_Click(object sender, RoutedEventArgs e)
         {
@@ -92,11 +92,11 @@ namespace FinanzApp
             Vars.month_edit_list.Remove(Vars.month_edit_list[index]);
             CalcWin();
             CalcGes();
-            int help = Vars.month_edit_list.Count;
+            int number = Vars.month_edit_list.Count;
             for (int i = 0; i < Vars.month_edit_list.Count; i++)
             {
-                Vars.month_edit_list[i].Number = help;
-                help--;
+                Vars.month_edit_list[i].Number = number;
+                number--;
             }
             ListSource_Update();
         }
@@ -151,45 +151,45 @@ namespace FinanzApp
         private void sort_cb_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             Vars.month_edit_sort_list.Clear();
-            string temp = "";
+            string category = "";
             switch (this.sort_cb.SelectedIndex)
             {
                 case 1:
-                    temp = "Hobby & Freizeit";
+                    category = "Hobby & Freizeit";
                     break;
                 case 2:
-                    temp = "Haushalt";
+                    category = "Haushalt";
                     break;
                 case 3:
-                    temp = "Versicherungen";
+                    category = "Versicherungen";
                     break;
                 case 4:
-                    temp = "Verkehrsmittel";
+                    category = "Verkehrsmittel";
                     break;
                 case 5:
-                    temp = "Arbeit & Büro";
+                    category = "Arbeit & Büro";
                     break;
                 case 6:
-                    temp = "Finanzierungen";
+                    category = "Finanzierungen";
                     break;
                 case 7:
-                    temp = "Sonstiges";
+                    category = "Sonstiges";
                     break;
                 case 8:
-                    temp = "Lohn & Gehalt";
+                    category = "Lohn & Gehalt";
                     break;
                 case 9:
-                    temp = "Förderungen";
+                    category = "Förderungen";
                     break;
                 case 10:
-                    temp = "weitere Einnahmen";
+                    category = "weitere Einnahmen";
                     break;
                 default:
                     break;
             }
             for (int i = 0; i < Vars.month_edit_list.Count; i++)
             {
-                if (Vars.month_edit_list[i].Category == temp)
+                if (Vars.month_edit_list[i].Category == category)
                 {
                     Vars.month_edit_sort_list.Add(Vars.month_edit_list[i]);
                 }

@@ -255,9 +255,9 @@ namespace FinanzApp
             Dialog1.Description = "Choose Import Folder";
 
 
-            MessageBox_Win dialog1 = new MessageBox_Win("Please make sure that you select an AppData folder, otherwise it will not work!\n" +
+            MessageBox_Win messageBox_Win = new MessageBox_Win("Please make sure that you select an AppData folder, otherwise it will not work!\n" +
                 "Please note that you can NOT import old app data here, because this will damage the app data!", "Note on importing");
-            dialog1.ShowDialog();
+            messageBox_Win.ShowDialog();
             if (Dialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 // Passes false as the second argument of Import. import_old_btn_Click runs the
@@ -452,10 +452,10 @@ namespace FinanzApp
             Dialog1.Description = "Choose Import Folder";
 
 
-            MessageBox_Win dialog1 = new MessageBox_Win("Please make sure that you select an AppData folder, otherwise it will not work!\n" +
+            MessageBox_Win messageBox_Win = new MessageBox_Win("Please make sure that you select an AppData folder, otherwise it will not work!\n" +
                 "Please note that you can no longer open the app data of an older version, which is now to be imported, with an older version of the app," +
                 " as this will damage the app data! ", "Note on importing");
-            dialog1.ShowDialog();
+            messageBox_Win.ShowDialog();
             if (Dialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 // The flow is the same as import_btn_Click; only the notice text and the true
